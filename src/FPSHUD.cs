@@ -34,8 +34,7 @@ public class FPSHUD : MonoBehaviour
 	void Update ()
 	{
 		timeleft -= Time.deltaTime;
-		// Scaling by timeScale reports game speed: at timeScale 0.5 and 60 real frames, it shows
-		// 30.
+		// deltaTime is scaled by timeScale too, so this shows the real frames a second.
 		accum += Time.timeScale/Time.deltaTime;
 		++frames;
 		

@@ -4,9 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 public class Program {
-	static GameObject panel;
 	static GUIText hud;
-	static Renderer plane;
 	static EZMenu_InGame menu;
 	static PictureManager cube;
 
@@ -31,8 +29,8 @@ public class Program {
 			}
 			if (Application.quitRequested) return;
 			Frame();
-			Texture photo = plane.material.mainTexture;
-			Console.WriteLine("paused: " + EZMenu_InGame.Show_InGameMenu + ", menu at " + panel.transform.position + ", " + hud.text
+			Texture photo = cube.testPlane.renderer.material.mainTexture;
+			Console.WriteLine("paused: " + EZMenu_InGame.Show_InGameMenu + ", menu at " + menu.panel_PauseMenu.transform.position + ", " + hud.text
 				+ ", photo: " + (photo ? photo.name + " " + photo.width + "x" + photo.height : "none"));
 			foreach (Rigidbody r in GameObject.all.Where(g => g.name.EndsWith("(Clone)")).Select(g => g.GetComponent<Rigidbody>()))
 				Console.WriteLine("  " + r.name + " velocity " + r.velocity + " spin " + r.angularVelocity);
@@ -70,15 +68,16 @@ public class Program {
 		thrower.prefab_Shoe = Prefab("Shoe");
 		thrower.clothAnchor = new GameObject("Cloth").transform;
 		thrower.clothAnchor.position = new Vector3(0, 3, 0);
-		panel = new GameObject("PauseMenu");
+		GameObject panel = new GameObject("PauseMenu");
 		panel.transform.position = new Vector3(0, 10, 0);
 		menu = new GameObject("InGameMenu").AddComponent<EZMenu_InGame>();
 		menu.panel_PauseMenu = panel;
 		hud = new GameObject("FPS").AddComponent<GUIText>();
 		hud.gameObject.AddComponent<FPSHUD>();
-		plane = new GameObject("Plane").AddComponent<Renderer>();
+		GameObject plane = new GameObject("Plane");
+		plane.AddComponent<Renderer>();
 		cube = new GameObject("Cube1").AddComponent<PictureManager>();
-		cube.testPlane = plane.gameObject;
+		cube.testPlane = plane;
 		new GameObject("Admob").AddComponent<Start_Admob>();
 	}
 }

@@ -42,8 +42,7 @@ public class FPSHUD : MonoBehaviour
 		if( timeleft <= 0.0 ) {
 			// display two fractional digits (f2 format)
 			float fps = accum/frames;
-			string format = System.String.Format("{0:F2} FPS",fps);
-			guiText.text = format;
+			guiText.text = System.String.Format("{0:F2} FPS",fps);
 			
 			timeleft = updateInterval;
 			accum = 0.0f;

@@ -56,8 +56,7 @@ public class InstantiateObj : MonoBehaviour
 				Transform newObj = Instantiate(prefab, clickPos, Quaternion.identity) as Transform;
 				newObj.rigidbody.velocity = ray.direction * 30;
 				// Integer ranges give whole-number spins from -8 to 7 on each axis.
-				Vector3 tempVelocity = new Vector3(Random.Range(-8, 8), Random.Range(-8, 8), Random.Range(-8, 8));
-				newObj.rigidbody.angularVelocity = tempVelocity;
+				newObj.rigidbody.angularVelocity = new Vector3(Random.Range(-8, 8), Random.Range(-8, 8), Random.Range(-8, 8));
 				
 				objQueue.Enqueue(newObj);
 				if (objQueue.Count > MaxObjInStage)
